@@ -29,7 +29,7 @@ public class LevelsMaking : MonoBehaviour
     //level4
     public GameObject[] L4_Cars;
     /// <summary>
-    /// L1_ to L4_ arrays are picked by mode (City, Mountain, Desert, Stadiam), not by level number;
+    /// L1_ to L4_ arrays are picked by mode (Sea, Mountain, Desert, Stadiam), not by level number;
     /// the level number picks which entries get activated.
     /// </summary>
     [Space]
@@ -88,7 +88,7 @@ public class LevelsMaking : MonoBehaviour
     /// </summary>
     private void Selection()
     {
-        if (MainMenu.myMode == MainMenu.mode.City)
+        if (MainMenu.myMode == MainMenu.mode.Sea)
         {
             if (MainMenu.levelNo == 1)
             {
@@ -216,7 +216,7 @@ public class LevelsMaking : MonoBehaviour
 
 
     /// <summary>
-    /// Mountain gets snowSky, Desert gets desertSky, and every other mode, City and Stadiam
+    /// Mountain gets snowSky, Desert gets desertSky, and every other mode, Sea and Stadiam
     /// included, falls back to blueSky.
     /// </summary>
     private void Selection_Sky()
