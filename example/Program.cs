@@ -127,7 +127,9 @@ public static class Program
 		menu.SoundOn = Add<Button>("SoundOn", main).gameObject;
 		menu.SoundOff = Add<Button>("SoundOff", main, false).gameObject;
 		var levelPanel = Make("LevelPanel", go, false);
-		var levels = Enumerable.Range(1, 4).Select(i => Add<Button>("Level" + i, levelPanel)).ToArray();
+		// LevelLockImages unlocks up to four buttons after level 1: a finished world stores 5, so
+		// the fifth slot is there but stays hidden, as this game has four levels a world.
+		var levels = Enumerable.Range(1, 5).Select(i => Add<Button>("Level" + i, levelPanel, i < 5)).ToArray();
 		foreach (var level in levels.Skip(1)) level.interactable = false;
 		levelPanel.AddComponent<LevelLockImages>().levels = levels.Skip(1).Select(b => b.gameObject).ToArray();
 		Add<Button>("BackFromLevel", levelPanel);
