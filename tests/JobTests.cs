@@ -154,14 +154,15 @@ public class JobTests : Game
 	{
 		Race("sea", 1);
 		var gas = Obj("Gas").GetComponent<RCC_UIController>();
+		string counting() => Names(o => o.transform.parent == Obj("Countdown").transform && o.activeSelf);
 		Run("wait 0.5");
-		Assert.Equal("Three", Names(o => o.transform.parent == Obj("Countdown").transform && o.activeSelf));
+		Assert.Equal("Three", counting());
 		Run("wait 1");
-		Assert.Equal("Two", Names(o => o.transform.parent == Obj("Countdown").transform && o.activeSelf));
+		Assert.Equal("Two", counting());
 		Run("wait 1");
-		Assert.Equal("One", Names(o => o.transform.parent == Obj("Countdown").transform && o.activeSelf));
+		Assert.Equal("One", counting());
 		Run("wait 1");
-		Assert.Equal("Go", Names(o => o.transform.parent == Obj("Countdown").transform && o.activeSelf));
+		Assert.Equal("Go", counting());
 		Assert.False(Obj("FormulaRival1").GetComponent<RCC_AICarController>().enabled);
 		Run("wait 1");
 		Assert.False(Shown("Go"));
