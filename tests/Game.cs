@@ -45,6 +45,8 @@ public abstract class Game : IDisposable
 	protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 	protected static string[] Banners => AdsManager.Instance.banners.OrderBy(b => b).ToArray();
 	protected static string Names(Func<GameObject, bool> which) => string.Join(" ", Engine.objects.Where(which).Select(o => o.name));
+	protected static string Layers(string terrain) =>
+		string.Join(" ", Obj(terrain).GetComponent<Terrain>().terrainData.splatPrototypes.Select(s => s.texture.name + s.tileSize));
 	protected int Count(string text) => output.ToString().Split(text).Length - 1;
 
 	protected static void Reopen(int scene)

@@ -146,9 +146,6 @@ public class JobTests : Game
 		Assert.Equal("ground1(15, 15) ground2(5, 5) ground3(15, 15) ground4(4, 4)", Layers("Terrain"));
 	}
 
-	internal static string Layers(string terrain) =>
-		string.Join(" ", Obj(terrain).GetComponent<Terrain>().terrainData.splatPrototypes.Select(s => s.texture.name + s.tileSize));
-
 	[Fact]
 	public void CountdownStartsTheRivalsAsGoEndsAndThePlayerASecondLater()
 	{

@@ -55,7 +55,7 @@ public class RuleTests : Game
 		Assert.Equal(tree, Obj("LevelsMaking").GetComponent<LevelsMaking>().tree1.mainTexture.name);
 		Assert.Equal(world + "Environ" + (world == "Mountain" ? " SharedEnviron" : ""), Names(o => o.name.EndsWith("Environ") && o.activeSelf));
 		Assert.Equal(Obj("Spawn" + level).transform.position, Obj("Player").transform.position);
-		Assert.Equal(ground + "1(15, 15) " + ground + "2(5, 5) " + ground + "3(15, 15) " + ground + "4(4, 4)", JobTests.Layers("Terrain"));
+		Assert.Equal(ground + "1(15, 15) " + ground + "2(5, 5) " + ground + "3(15, 15) " + ground + "4(4, 4)", Layers("Terrain"));
 		Assert.Equal(seconds, Obj("LevelTime").GetComponent<Text>().text);
 		Run("wait 4.1");
 		Assert.Equal(rivals, Names(o => o.GetComponent<RCC_AICarController>()?.enabled == true));
