@@ -33,7 +33,7 @@ public class MainMenu : MonoBehaviour
     /// <summary>
     /// Defaults to Sea, the first enum value.
     /// </summary>
-    public static mode myMode = new mode();
+    public static mode myMode = mode.Sea;
     /// <summary>
     /// A set flag makes Start reopen the matching world instead of the main menu; the checks run in
     /// order, so the first true flag wins.
