@@ -67,9 +67,9 @@ public class LevelLockImages : MonoBehaviour {
 	/// levels[0] to levels[2]. An unset key reads 0 and enables none. levels needs at least n-1
 	/// entries.
 	/// </summary>
-	void unlockSea(int levelNiter)
+	void unlockSea(int unlockedLevel)
 	{
-		for (int i = 2; i <=  levelNiter ; i++) 
+		for (int i = 2; i <=  unlockedLevel ; i++) 
 		{
 			levels [i-2].GetComponent<UnityEngine.UI.Button> ().interactable = true;
 		}
@@ -77,9 +77,9 @@ public class LevelLockImages : MonoBehaviour {
 	}
 	
 
-	void unlockMountain(int levelNiter)
+	void unlockMountain(int unlockedLevel)
 	{
-		for (int i = 2; i <=  levelNiter ; i++) 
+		for (int i = 2; i <=  unlockedLevel ; i++) 
 		{
 			levels [i-2].GetComponent<UnityEngine.UI.Button> ().interactable = true;
 
@@ -88,9 +88,9 @@ public class LevelLockImages : MonoBehaviour {
 	}
 
 
-	void unlockDesert(int levelNiter)
+	void unlockDesert(int unlockedLevel)
 	{
-		for (int i = 2; i <=  levelNiter ; i++) 
+		for (int i = 2; i <=  unlockedLevel ; i++) 
 		{
 			levels [i-2].GetComponent<UnityEngine.UI.Button> ().interactable = true;
 
@@ -98,9 +98,9 @@ public class LevelLockImages : MonoBehaviour {
 
 	}
 
-	void unlockStadiam(int levelNiter)
+	void unlockStadiam(int unlockedLevel)
 	{
-		for (int i = 2; i <=  levelNiter ; i++) 
+		for (int i = 2; i <=  unlockedLevel ; i++) 
 		{
 			levels [i-2].GetComponent<UnityEngine.UI.Button> ().interactable = true;
 
