@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of DESIGN.md, in its order.</summary>
+/// <summary>One test for each job the game does for the player, from the launch to the image effects.</summary>
 public class JobTests : Game
 {
 	[Fact]
